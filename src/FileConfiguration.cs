@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using HClsGenFn;
-using HTxtRwDefn;
 
 namespace App
 {
@@ -24,11 +23,11 @@ namespace App
 			this.syncRoot = new object();
 			this.values = new ConfigurationValues();
 			this.path = path;
-			this.cd8fe3c837a9eaf19f01e14cb2eaa2e8d = this.BuildFileName();
+			this.FilePath = this.BuildFileName();
 			DateTime now = DateTime.Now;
 			// The day at start-up is stored so OnTimer can see when it changes.
 			this.currentDay = now.Day;
-			this.c10587a2f29cacd9f056a8f1484feb943();
+			this.OpenFile();
 			cbc7ca7f081174d50723ad547d9fc3872.c55b4efed08e019d924c7fe6dd0d1c1ce(new cbc7ca7f081174d50723ad547d9fc3872.cfb87f0ebbda61152f441c9ded11517ae(this.OnTimer));
 		}
 
@@ -36,11 +35,11 @@ namespace App
 		{
 			get
 			{
-				return this.values.ce54f28cd21ab06e59a62f1ce68f4735e;
+				return this.values.FirstOption;
 			}
 			set
 			{
-				this.values.ce54f28cd21ab06e59a62f1ce68f4735e = value;
+				this.values.FirstOption = value;
 			}
 		}
 
@@ -48,11 +47,11 @@ namespace App
 		{
 			get
 			{
-				return this.values.c9c41caaf1c860a4ba9a866deb098318e;
+				return this.values.FirstValue;
 			}
 			set
 			{
-				this.values.c9c41caaf1c860a4ba9a866deb098318e = value;
+				this.values.FirstValue = value;
 			}
 		}
 
@@ -60,11 +59,11 @@ namespace App
 		{
 			get
 			{
-				return this.values.c6b7d94e7438daa9cc8aac104dddd7024;
+				return this.values.SecondValue;
 			}
 			set
 			{
-				this.values.c6b7d94e7438daa9cc8aac104dddd7024 = value;
+				this.values.SecondValue = value;
 			}
 		}
 
@@ -72,11 +71,11 @@ namespace App
 		{
 			get
 			{
-				return this.values.c23dc1b58bc6d72c9c77d9885edb8f8f7;
+				return this.values.ThirdValue;
 			}
 			set
 			{
-				this.values.c23dc1b58bc6d72c9c77d9885edb8f8f7 = value;
+				this.values.ThirdValue = value;
 			}
 		}
 
@@ -84,11 +83,11 @@ namespace App
 		{
 			get
 			{
-				return this.values.c339d643f250d89055cc8847c9f728e15;
+				return this.values.SecondOption;
 			}
 			set
 			{
-				this.values.c339d643f250d89055cc8847c9f728e15 = value;
+				this.values.SecondOption = value;
 			}
 		}
 
@@ -96,11 +95,11 @@ namespace App
 		{
 			get
 			{
-				return this.values.c7f1c2e6d652e19195be48eb0cea1e047;
+				return this.values.ThirdOption;
 			}
 			set
 			{
-				this.values.c7f1c2e6d652e19195be48eb0cea1e047 = value;
+				this.values.ThirdOption = value;
 			}
 		}
 
@@ -108,18 +107,18 @@ namespace App
 		{
 			get
 			{
-				return this.values.c148fb1298eb9e3a50ea150fefc64449c;
+				return this.values.FourthOption;
 			}
 			set
 			{
-				this.values.c148fb1298eb9e3a50ea150fefc64449c = value;
+				this.values.FourthOption = value;
 			}
 		}
 
 		/// <summary>
-		/// Reading and writing are not supported. Only Save puts text into the file.
+		/// Reading and changing the file are not supported. Only WriteLine puts text into the file.
 		/// </summary>
-		public override void Write(string text)
+		public override void ChangeFile(string text)
 		{
 			throw new NotSupportedException();
 		}
@@ -129,10 +128,10 @@ namespace App
 			throw new NotSupportedException();
 		}
 
-		public override void Save(string text)
+		public override void WriteLine(string text)
 		{
-			// When this field is false, Save returns without checking text for null.
-			if (this.c602751b1599a42c4f8e5057e4b031eeb)
+			// When this field is false, WriteLine returns without checking text for null.
+			if (this.OpenFlag)
 			{
 				if (text == null)
 				{
@@ -142,9 +141,9 @@ namespace App
 				// being switched.
 				lock (this.syncRoot)
 				{
-					this.c1479f003643860dac9ac34fc45f9b2cb.WriteLine(string.Concat(this.values.ToString(), "@", text));
+					this.Writer.WriteLine(string.Concat(this.values.ToString(), "@", text));
 					// Each line is flushed straight away, so a line is not held back in a buffer.
-					this.c1479f003643860dac9ac34fc45f9b2cb.Flush();
+					this.Writer.Flush();
 				}
 			}
 		}
@@ -170,9 +169,9 @@ namespace App
 				this.currentDay = num;
 				lock (this.syncRoot)
 				{
-					this.cd8fe3c837a9eaf19f01e14cb2eaa2e8d = this.BuildFileName();
-					this.c160e860a71b70ee7e16517194f1e8e28();
-					this.c10587a2f29cacd9f056a8f1484feb943();
+					this.CloseFile();
+					this.FilePath = this.BuildFileName();
+					this.OpenFile();
 				}
 			}
 		}
