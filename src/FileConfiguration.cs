@@ -28,7 +28,7 @@ namespace App
 			// The day at start-up is stored so OnTimer can see when it changes.
 			this.currentDay = now.Day;
 			this.OpenFile();
-			cbc7ca7f081174d50723ad547d9fc3872.c55b4efed08e019d924c7fe6dd0d1c1ce(new cbc7ca7f081174d50723ad547d9fc3872.cfb87f0ebbda61152f441c9ded11517ae(this.OnTimer));
+			SharedTimer.AddHandler(new SharedTimer.TickHandler(this.OnTimer));
 		}
 
 		public bool Flag1

@@ -5,17 +5,17 @@ namespace HClsGenFn
     /// <summary>
     /// One shared timer that ticks every second and calls every handler added to it.
     /// </summary>
-    public static class cbc7ca7f081174d50723ad547d9fc3872
+    public static class SharedTimer
     {
-        public delegate void cfb87f0ebbda61152f441c9ded11517ae();
+        public delegate void TickHandler();
 
         private static readonly object syncRoot = new object();
 
-        private static cfb87f0ebbda61152f441c9ded11517ae handlers;
+        private static TickHandler handlers;
 
         private static Timer timer;
 
-        public static void c55b4efed08e019d924c7fe6dd0d1c1ce(cfb87f0ebbda61152f441c9ded11517ae handler)
+        public static void AddHandler(TickHandler handler)
         {
             lock (syncRoot)
             {
@@ -27,7 +27,7 @@ namespace HClsGenFn
 
         private static void Tick(object state)
         {
-            cfb87f0ebbda61152f441c9ded11517ae current = handlers;
+            TickHandler current = handlers;
             if (current != null)
                 current();
         }
