@@ -4,18 +4,18 @@ namespace App
 {
     public sealed class PlainFileWriter : ConfigurationBase
     {
-        public PlainFileWriter(string a)
+        public PlainFileWriter(string path)
         {
-            this.FilePath = a;
+            this.FilePath = path;
             OpenFile();
         }
 
-        public override void ChangeFile(string a)
+        public override void ChangeFile(string path)
         {
             // Closing first flushes the old file. If the new file cannot be opened, the writer
             // stays closed with the new path.
             CloseFile();
-            this.FilePath = a;
+            this.FilePath = path;
             OpenFile();
         }
 
@@ -24,16 +24,16 @@ namespace App
             throw new NotSupportedException();
         }
 
-        public override void WriteLine(string a)
+        public override void WriteLine(string line)
         {
             if (!this.OpenFlag)
                 return;
 
             // A null line writes nothing, not even a newline.
-            if (a == null)
+            if (line == null)
                 return;
 
-            this.Writer.Write(a);
+            this.Writer.Write(line);
             this.Writer.Write(this.Writer.NewLine);
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 
 namespace App
 {
@@ -49,16 +48,16 @@ namespace App
 
         private ConfigurationValues Values;
 
-        public SettingsFileWriter(string a)
+        public SettingsFileWriter(string path)
         {
             // Created before the file is opened so the option properties always have something to
             // forward to.
             this.Values = new ConfigurationValues();
-            this.FilePath = a;
+            this.FilePath = path;
             OpenFile();
         }
 
-        public override void ChangeFile(string a)
+        public override void ChangeFile(string path)
         {
             throw new NotSupportedException();
         }
@@ -68,7 +67,7 @@ namespace App
             throw new NotSupportedException();
         }
 
-        public override void WriteLine(string a)
+        public override void WriteLine(string value)
         {
             // A closed writer drops lines silently. Because ChangeFile is unsupported, this writer
             // cannot be reopened after CloseFile.
@@ -76,12 +75,12 @@ namespace App
                 return;
 
             // Unlike PlainFileWriter, a null line is an error here, not skipped.
-            if (a == null)
-                throw new ArgumentNullException(@"value");
+            if (value == null)
+                throw new ArgumentNullException("value");
 
             // Each line is the current values text, then the separator, then the caller's text. A
             // value changed through a property applies from the next line on.
-            this.Writer.Write(string.Concat(this.Values.ToString(), Messages.GetString(1), a));
+            this.Writer.Write(string.Concat(this.Values.ToString(), Messages.GetString(1), value));
             this.Writer.Write(this.Writer.NewLine);
         }
     }
