@@ -24,9 +24,8 @@ namespace App
 			this.values = new ConfigurationValues();
 			this.path = path;
 			this.FilePath = this.BuildFileName();
-			DateTime now = DateTime.Now;
 			// The day at start-up is stored so OnTimer can see when it changes.
-			this.currentDay = now.Day;
+			this.currentDay = DateTime.Now.Day;
 			this.OpenFile();
 			SharedTimer.AddHandler(new SharedTimer.TickHandler(this.OnTimer));
 		}
@@ -153,20 +152,18 @@ namespace App
 			string directory = Path.GetDirectoryName(this.path);
 			string name = Path.GetFileNameWithoutExtension(this.path);
 			string extension = Path.GetExtension(this.path);
-			DateTime dateTime = DateTime.Now;
-			string fileName = string.Concat(name, "@", dateTime.ToString("@"));
+			string fileName = string.Concat(name, "@", DateTime.Now.ToString("@"));
 			return string.Concat(Path.Combine(directory, fileName), extension);
 		}
 
 		private void OnTimer()
 		{
-			DateTime dateTime = DateTime.Now;
-			int num = dateTime.Day;
+			int day = DateTime.Now.Day;
 			// Only the day of the month is compared, so any change in it starts a new file.
-			if (this.currentDay != num)
+			if (this.currentDay != day)
 			{
 				// currentDay is updated before the lock is taken.
-				this.currentDay = num;
+				this.currentDay = day;
 				lock (this.syncRoot)
 				{
 					this.CloseFile();
