@@ -18,7 +18,7 @@ namespace App
 			Legacy = 5
 		}
 
-		private PageRecord.RecordKind kind;
+		private RecordKind kind;
 
 		private int byteCount;
 
@@ -30,11 +30,7 @@ namespace App
 
 		private bool isValid;
 
-		public PageRecord()
-		{
-		}
-
-		public PageRecord.RecordKind Kind
+		public RecordKind Kind
 		{
 			get
 			{
@@ -101,22 +97,14 @@ namespace App
 			{
 				throw new ParseException(ParseException.ErrorCode.NotAssigned);
 			}
-			string text = string.Empty;
-			// Bytes are put in little-endian order on every platform, so array[0] is always the
-			// low address byte and array[1] the high one.
-			byte[] array = BitConverter.GetBytes(this.address);
+			// Bytes are put in little-endian order on every platform, so addressBytes[0] is always
+			// the low address byte and addressBytes[1] the high one.
+			byte[] addressBytes = BitConverter.GetBytes(this.address);
 			if (!BitConverter.IsLittleEndian)
 			{
-				Array.Reverse(array);
+				Array.Reverse(addressBytes);
 			}
-			string format = "@";
-			object[] args = new object[5];
-			args[0] = "@";
-			args[1] = this.byteCount;
-			args[2] = array[0];
-			args[3] = array[1];
-			args[4] = this.kind;
-			text = string.Format(format, args);
+			string text = string.Format("@", "@", this.byteCount, addressBytes[0], addressBytes[1], this.kind);
 			for (int i = 0; i < this.byteCount; i++)
 			{
 				text += string.Format("@", this.data[i]);
@@ -135,7 +123,7 @@ namespace App
 			record = null;
 			try
 			{
-				record = PageRecord.Parse(text);
+				record = Parse(text);
 				result = true;
 			}
 			catch
@@ -157,11 +145,11 @@ namespace App
 			{
 				throw new ParseException(ParseException.ErrorCode.IncorrectPrefix);
 			}
-			int num = Convert.ToInt32(text.Substring(7, 2), 16);
+			int kindValue = Convert.ToInt32(text.Substring(7, 2), 16);
 			// With six kinds, only the values 0 to 5 are accepted.
-			if (num < Enum.GetValues(typeof(PageRecord.RecordKind)).Length)
+			if (kindValue < Enum.GetValues(typeof(RecordKind)).Length)
 			{
-				pageRecord.Kind = (PageRecord.RecordKind)num;
+				pageRecord.Kind = (RecordKind)kindValue;
 			}
 			else
 			{
@@ -170,16 +158,16 @@ namespace App
 			// Kind and Address must be set before Data, because SetData computes the checksum from
 			// them.
 			pageRecord.Address = Convert.ToUInt16(text.Substring(3, 4), 16);
-			int num2 = Convert.ToUInt16(text.Substring(1, 2), 16);
-			byte[] array = new byte[num2];
-			for (int i = 0; i < num2; i++)
+			int count = Convert.ToUInt16(text.Substring(1, 2), 16);
+			byte[] bytes = new byte[count];
+			for (int i = 0; i < count; i++)
 			{
-				array[i] = Convert.ToByte(text.Substring(9 + 2 * i, 2), 16);
+				bytes[i] = Convert.ToByte(text.Substring(9 + 2 * i, 2), 16);
 			}
-			pageRecord.Data = array;
+			pageRecord.Data = bytes;
 			// For example, 3 data bytes put the checksum at index 15. Text shorter than that plus
 			// 2 throws from Substring, not as a ParseException.
-			int checksumIndex = 9 + 2 * num2;
+			int checksumIndex = 9 + 2 * count;
 			byte complementSum = Convert.ToByte(text.Substring(checksumIndex, 2), 16);
 			pageRecord.Verify(complementSum);
 			return pageRecord;
@@ -192,16 +180,16 @@ namespace App
 		/// </summary>
 		private byte ComputeChecksum()
 		{
-			byte b = 0;
-			b += (byte)this.byteCount;
-			b += (byte)this.kind;
-			b += (byte)(this.address & 255);
-			b += (byte)((this.address & 65280) >> 8);
+			byte sum = 0;
+			sum += (byte)this.byteCount;
+			sum += (byte)this.kind;
+			sum += (byte)(this.address & 0xFF);
+			sum += (byte)((this.address & 0xFF00) >> 8);
 			for (int i = 0; i < this.byteCount; i++)
 			{
-				b += this.data[i];
+				sum += this.data[i];
 			}
-			return (byte)(~b + 1);
+			return (byte)(~sum + 1);
 		}
 
 		private void SetData(byte[] value)
